@@ -27,7 +27,7 @@ namespace BRIVATIA.Bend.Shared.Models
         public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
         {
             if (Login != null && Login.Length == 0)
-                yield return new ValidationResult($"Login ength must be greater than zero.", new[] { nameof(Login) });
+                yield return new ValidationResult($"Login length must be greater than zero.", new[] { nameof(Login) });
             if (FirstName != null && FirstName.Length == 0)
                 yield return new ValidationResult($"First name length must be greater than zero.", new[] { nameof(FirstName) });
             if (LastName != null && LastName.Length == 0)
