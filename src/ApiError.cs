@@ -81,10 +81,10 @@ namespace BRIVATIA.Bend.Shared
         /// The explicit trace id replaces the one taken from the accessor by the chained
         /// constructor.
         /// </summary>
-        public ApiError(ErrorCode code, String message, String traceIndetifier)
+        public ApiError(ErrorCode code, String message, String traceIdentifier)
             : this(code, message, false, null)
         {
-            TraceIdentifier = traceIndetifier;
+            TraceIdentifier = traceIdentifier;
         }
 
         public ApiError(ErrorCode code, String message, bool displayToUser = false, bool? @continue = null)
