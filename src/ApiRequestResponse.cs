@@ -39,8 +39,7 @@ namespace BRIVATIA.Bend.Shared
 
             // Before 14:00 the expiry is today at 14:00, from 14:00 on it is tomorrow at 14:00;
             // e.g. created at 15:30 on day D, it lasts until 14:00 on D+1.
-            var et = DateTime.Today.AddDays(DateTime.Now.TimeOfDay.Hours >= 14 ? 1 : 0);
-            Lifespan = et.AddHours(14);
+            Lifespan = DateTime.Today.AddDays(DateTime.Now.TimeOfDay.Hours >= 14 ? 1 : 0).AddHours(14);
         }
     }
 
