@@ -160,7 +160,7 @@ namespace BRIVATIA.Bend.Shared
     public class MultiplayerGameInitWithToken
     {
         /// <summary>
-        /// Convenient wrapper around init bear token for MultiplayerGameInit() to respond to the frontend
+        /// Convenient wrapper around init bearer token for MultiplayerGameInit() to respond to the frontend
         /// </summary>
         public MultiplayerGameInitWithToken(string gameBearerToken)
         {
