@@ -33,15 +33,15 @@ namespace BRIVATIA.Bend.GameServer
         /// Player and user logins share KEY_CLAIMS, so whichever setter runs last decides the
         /// claims GetClaim reads.
         /// </summary>
-        public static void SetPlayer(this HttpContext ctx, Player u, ClaimsPrincipal claims)
+        public static void SetPlayer(this HttpContext ctx, Player player, ClaimsPrincipal claims)
         {
-            ctx.Items[KEY_PLAYER] = u;
+            ctx.Items[KEY_PLAYER] = player;
             ctx.Items[KEY_CLAIMS] = claims;
         }
 
-        public static void SetUser(this HttpContext ctx, User u, ClaimsPrincipal claims)
+        public static void SetUser(this HttpContext ctx, User user, ClaimsPrincipal claims)
         {
-            ctx.Items[KEY_USER] = u;
+            ctx.Items[KEY_USER] = user;
             ctx.Items[KEY_CLAIMS] = claims;
         }
 
@@ -74,11 +74,11 @@ namespace BRIVATIA.Bend.GameServer
             if (!(ctx.Items[KEY_CLAIMS] is ClaimsPrincipal user))
                 return null;
 
-            var userClaim = user.FindAll(type.ToString());
-            if (userClaim == null)
+            var userClaims = user.FindAll(type.ToString());
+            if (userClaims == null)
                 return null;
 
-            return userClaim.SingleOrDefault()?.Value;
+            return userClaims.SingleOrDefault()?.Value;
         }
 
         public static ClaimsPrincipal GetAllClaims(this HttpContext ctx)
